@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.Advertisements;
 
 public class GameOver : UIParent {
 
@@ -105,12 +106,12 @@ public class GameOver : UIParent {
     }
 
     /// <summary>
-    /// Adds to the run counter, not the saved total, which CheckDiamond already updated.
+    /// Adds to the saved total, which CheckDiamond already raised by this run's diamonds.
     /// </summary>
     private void RewardCoins()
     {
-        GamePlayField._numDiamond += reward;
-        _txtDiamond.text = GamePlayField._numDiamond.ToString();
+        PlayerPrefs.SetInt("Diamond", PlayerPrefs.GetInt("Diamond") + reward);
+        _txtDiamond.text = PlayerPrefs.GetInt("Diamond").ToString();
         videoBtn.SetActive(false);
         rewardTextObject.SetActive(true);
         rewardText.text = "You have earned "+reward+" Diamonds!";
@@ -126,6 +127,12 @@ public class GameOver : UIParent {
 
     public void ShowRewardedAd()
     {
-
+        Advertisement.ShowRewardedVideo(watchedToTheEnd =>
+        {
+            if (watchedToTheEnd)
+            {
+                RewardCoins();
+            }
+        });
     }
 }

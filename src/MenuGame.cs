@@ -40,9 +40,8 @@ public class MenuGame : UIParent {
     }
     public override void Shop()
     {
-        // Plays the select sound here as well as in base.Shop, so it is heard twice.
+        // base.Shop plays the select sound.
         base.Shop();
-        AudioManager.Instance.PlaySelect();
     }
     public void Revite()
     {

@@ -10,7 +10,7 @@ public class SquareControll : GeometryManager {
     public GameObject[] _Square;
     public SpriteRenderer[] _spSquare;
     /// <summary>
-    /// Static, so the record of picked indices is shared by every instance and outlives a single
+    /// Static, so the record of picked indices is shared by every instance; it starts empty for each
     /// playfield.
     /// </summary>
     public static List<int> _listIndex = new List<int>();
@@ -20,6 +20,7 @@ public class SquareControll : GeometryManager {
 
     public override void OnEnable()
     {
+        _listIndex.Clear();
         base.OnEnable();
     }
 

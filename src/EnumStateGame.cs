@@ -1,0 +1,6 @@
+public enum EnumStateGame
+{
+    Menu,
+    Play,
+    Pause
+}
