@@ -55,11 +55,11 @@ public class ObjectGame : MonoBehaviour {
             if (_gamePlayField != null)
             {
                 Destroy(_gamePlayField);
-                _gamePlayField = (GameObject)Instantiate(_GamePlayField);
+                _gamePlayField = Instantiate(_GamePlayField);
             }
             else
             {
-                _gamePlayField = (GameObject)Instantiate(_GamePlayField);
+                _gamePlayField = Instantiate(_GamePlayField);
             }
         }
     }

@@ -35,7 +35,7 @@ public class UISingleton : MonoBehaviour {
 
     public void PlayUI()
     {
-        _playUI = (GameObject)Instantiate(_PlayUI);
+        _playUI = Instantiate(_PlayUI);
     }
 
     public void PauseUI()
