@@ -55,7 +55,7 @@ public class GameOver : UIParent {
         else
         {
             _best = PlayerPrefs.GetInt("Best");
-            _txtBest.GetComponent<Text>().text = _best.ToString();
+            _txtBest.text = _best.ToString();
         }
     }
 

@@ -182,7 +182,7 @@ public class SelectLevel : UIParent {
             for (int i = 0; i < _stringId.Length - 1; i++)
             {
                 // A saved value that is not a number makes int.Parse throw.
-                _listIdLock.Add(int.Parse(_stringId[i].ToString()));
+                _listIdLock.Add(int.Parse(_stringId[i]));
             }
 
 
